@@ -108,9 +108,6 @@ namespace Bing4Free
             // Thumbnails panel
             this.WallpaperThumbnailListView.Enabled = false;
             this.WallpaperThumbnailListView.MouseClick += this.WallpaperThumbnailListView_MouseClick;
-            // Thumbnails load on a worker thread so the form can appear before every file is read.
-            // The list stays disabled until bindThumbnail enables it on the UI thread.
-            new Thread(this.LoadThumbnail).Start();
 
             // SaveFolderLink
             this.SaveFolderLinkLabel.Text = Bing4FreeSettings.settings.PicturesFolder;
@@ -232,6 +229,10 @@ namespace Bing4Free
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            // Thumbnails load on a worker thread so the form can appear before every file is read.
+            // It starts once the form has its window handle, which its BeginInvoke calls need. The
+            // list stays disabled until bindThumbnail enables it on the UI thread.
+            new Thread(this.LoadThumbnail).Start();
         }
 
         private void MainForm_Resize(object sender, EventArgs e)
@@ -258,8 +259,10 @@ namespace Bing4Free
                 {
                     e.Cancel = true;
                 }
-
-                this.NotifyIcon.Dispose();
+                else
+                {
+                    this.NotifyIcon.Dispose();
+                }
             }
         }
         

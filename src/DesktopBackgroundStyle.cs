@@ -1,0 +1,7 @@
+namespace Bing4Free
+{
+    public enum DesktopBackgroundStyle
+    {
+        Stretched, Centered, Tiled
+    }
+}

@@ -1,0 +1,122 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Bing4Free.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void StartsWithSavedSettingsAndShowsNewestPicturesFirst()
+        {
+            string folder = Bench.NewFolder("AlpineMeadow", "BayBridge", "CoralReef", "DesertDune", "EmeraldBay", "ForestPath",
+                "GlacierPeak", "HarborLights", "IslandSunset", "JungleRiver", "KelpForest", "MountainLake");
+            File.WriteAllText(Path.Combine(folder, "Notes.txt"), "not a picture");
+            Bing4FreeSettings saved = Bench.SaveSettings(folder);
+            saved.MaxItem = "10";
+            saved.UpdateInterval = "3600000";
+            saved.SwitchInterval = "60000";
+            saved.WallpaperStyle = "2";
+            saved.Save();
+
+            MainForm form = Bench.Start();
+            try
+            {
+                string[] names = Bench.Names(form);
+                Assert.Equal(10, names.Length);
+                Assert.Equal("Mountain Lake", names[0]);
+                Assert.Equal("Coral Reef", names[9]);
+                Assert.StartsWith("MountainLake.jpg", form.WallpaperThumbnailListView.Items[0].ToolTipText);
+                Assert.Equal(5, Bench.Part<ComboBox>(form, "UpdateIntervalComboBox").SelectedIndex);
+                Assert.Equal(0, Bench.Part<ComboBox>(form, "LatestImageComboBox").SelectedIndex);
+                Assert.Equal(2, Bench.Part<ComboBox>(form, "DesktopBackgroundStyleComboBox").SelectedIndex);
+                Assert.Equal(3600000, Bench.Part<Timer>(form, "UpdateTimer").Interval);
+                Assert.True(Bench.Part<Timer>(form, "SwitchTimer").Enabled);
+                Assert.Equal(60000, Bench.Part<Timer>(form, "SwitchTimer").Interval);
+            }
+            finally
+            {
+                Bench.Close(form);
+            }
+        }
+
+        [Fact]
+        public void ChoicesInTheFormAreSavedForTheNextStart()
+        {
+            Bench.SaveSettings(Bench.NewFolder("MountainLake"));
+            MainForm form = Bench.Start();
+            try
+            {
+                Bench.Part<ComboBox>(form, "UpdateIntervalComboBox").SelectedIndex = 1;
+                Bench.Part<ComboBox>(form, "SwitchIntervalComboBox").SelectedIndex = 2;
+                Bench.Part<ComboBox>(form, "LatestImageComboBox").SelectedIndex = 2;
+                Bench.Part<ComboBox>(form, "DesktopBackgroundStyleComboBox").SelectedIndex = 1;
+                Bench.WaitFor(() => form.WallpaperThumbnailListView.Enabled);
+                Assert.Equal(60000, Bench.Part<Timer>(form, "UpdateTimer").Interval);
+                Assert.Equal(300000, Bench.Part<Timer>(form, "SwitchTimer").Interval);
+
+                form.UseProxyCheckBox.Checked = true;
+                Bench.Part<TextBox>(form, "ProxyServerTextBox").Text = " proxy.example ";
+                Bench.Part<NumericUpDown>(form, "PortNumericUpDown").Value = 8080;
+                Bench.Part<TextBox>(form, "UsernameTextBox").Text = "user";
+                Bench.Part<TextBox>(form, "PasswordTextBox").Text = "secret";
+                LinkLabel save = Bench.Part<LinkLabel>(form, "SaveProxyLinkLabel");
+                Bench.Raise(save, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(save.Links[0]));
+
+                Bench.Part<ComboBox>(form, "UpdateIntervalComboBox").SelectedIndex = 0;
+                Assert.False(Bench.Part<Timer>(form, "UpdateTimer").Enabled);
+            }
+            finally
+            {
+                Bench.Close(form);
+            }
+
+            Bing4FreeSettings.Load();
+            Bing4FreeSettings saved = Bing4FreeSettings.settings;
+            Assert.Equal(new[] { "0", "300000", "50", "1" }, new[] { saved.UpdateInterval, saved.SwitchInterval, saved.MaxItem, saved.WallpaperStyle });
+            Assert.True(saved.ProxyEnabled);
+            Assert.Equal("proxy.example", saved.ProxyServer);
+            Assert.Equal(8080, saved.Port);
+            Assert.Equal("user", saved.Username);
+            Assert.Equal("secret", saved.Password);
+        }
+
+        [Fact]
+        public void ClosingIsRefusedWhileADownloadRuns()
+        {
+            Bench.SaveSettings(Bench.NewFolder("MountainLake"));
+            MainForm form = Bench.Start();
+            try
+            {
+                form.IsBeginDownload = true;
+                form.Close();
+                Application.DoEvents();
+                Assert.False(form.IsDisposed);
+                Assert.True(form.Visible);
+            }
+            finally
+            {
+                Bench.Close(form);
+            }
+        }
+
+        [Fact]
+        public void StartsHiddenWithMinimizeAndTheTrayIconBringsItBack()
+        {
+            Bench.SaveSettings(Bench.NewFolder("MountainLake"));
+            MainForm form = Bench.Start("minimize");
+            try
+            {
+                Assert.False(form.Visible);
+                MouseEventArgs doubleClick = new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0);
+                typeof(MainForm).GetMethod("NotifyIcon_MouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form.NotifyIcon, doubleClick });
+                Assert.True(form.Visible);
+                Assert.Equal(FormWindowState.Normal, form.WindowState);
+            }
+            finally
+            {
+                Bench.Close(form);
+            }
+        }
+    }
+}
