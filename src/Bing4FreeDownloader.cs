@@ -41,9 +41,8 @@ namespace Bing4Free
                 int saved = 0;
                 for (int i = images.Count - 1; i >= 0; i--)
                 {
-                    XmlNode image = images[i];
                     // "/th?id=OHR.MountainLake_EN-US1234567890" is saved as "MountainLake.jpg".
-                    string urlBase = image.SelectSingleNode("urlBase").InnerText;
+                    string urlBase = images[i].SelectSingleNode("urlBase").InnerText;
                     string name = urlBase.Substring(urlBase.IndexOf("OHR.") + 4).Split('_')[0];
                     string path = Path.Combine(Bing4FreeSettings.settings.PicturesFolder, name + ".jpg");
                     if (!File.Exists(path))
