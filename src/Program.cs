@@ -8,8 +8,6 @@ namespace Bing4Free
         [STAThread]
         public static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             // "minimize" among the args starts the program hidden in the tray.
             Application.Run(new MainForm(args));
         }

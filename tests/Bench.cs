@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Bing4Free;
 using Xunit;
 
 namespace Bing4Free.Tests
