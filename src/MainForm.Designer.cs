@@ -53,6 +53,7 @@ namespace Bing4Free
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             this.WallpaperThumbnailListView = new System.Windows.Forms.ListView();
             this.settingsTab = new System.Windows.Forms.TabControl();
@@ -84,12 +85,12 @@ namespace Bing4Free
             this.UseProxyCheckBox = new System.Windows.Forms.CheckBox();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
-            this.WallpaperThumbnailImageList = new System.Windows.Forms.ImageList();
-            this.WallpaperThumbnailContextMenu = new System.Windows.Forms.ContextMenuStrip();
+            this.WallpaperThumbnailImageList = new System.Windows.Forms.ImageList(this.components);
+            this.WallpaperThumbnailContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.setAsDesktopWallpaperToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.UpdateTimer = new System.Windows.Forms.Timer();
-            this.SwitchTimer = new System.Windows.Forms.Timer();
-            this.NotifyIcon = new System.Windows.Forms.NotifyIcon();
+            this.UpdateTimer = new System.Windows.Forms.Timer(this.components);
+            this.SwitchTimer = new System.Windows.Forms.Timer(this.components);
+            this.NotifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.settingsTab.SuspendLayout();
             this.settings.SuspendLayout();
             this.AdvancedSettingsTab.SuspendLayout();
@@ -338,7 +339,7 @@ namespace Bing4Free
             // PortNumericUpDown
             // 
             this.PortNumericUpDown.Location = new System.Drawing.Point(143, 27);
-            this.PortNumericUpDown.Maximum = new decimal(new int[] { 65536, 0, 0, 0 });
+            this.PortNumericUpDown.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
             this.PortNumericUpDown.Name = "PortNumericUpDown";
             this.PortNumericUpDown.Size = new System.Drawing.Size(100, 22);
             this.PortNumericUpDown.TabIndex = 3;

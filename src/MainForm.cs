@@ -18,6 +18,8 @@ namespace Bing4Free
 
         private Thread downloadThread;
 
+        private readonly object thumbnailLock = new object();
+
         private int proxyPort = 0;
 
         public bool IsBeginDownload
@@ -269,112 +271,119 @@ namespace Bing4Free
         //Load thumbnail
         public void LoadThumbnail()
         {
-            //Exist directory
-            DirectoryInfo folderName = new DirectoryInfo(Bing4FreeSettings.settings.PicturesFolder);
-
-            //If folder is not exist, create folder
-            if (folderName.Exists == false)
+            // One load at a time: a load started while another runs waits until that one has
+            // bound its thumbnails, so that two never fill the shared image list and collection.
+            lock (this.thumbnailLock)
             {
-                folderName.Create();
-            }
+                //Exist directory
+                DirectoryInfo folderName = new DirectoryInfo(Bing4FreeSettings.settings.PicturesFolder);
 
-            //List last 'wallpapers in folder
-            string[] listFileName = Directory.GetFiles(Bing4FreeSettings.settings.PicturesFolder, "*.jpg");
-            if (listFileName.Length > 0)
-            {
-                ArrayList ListIndex = new ArrayList();
-                ListIndex.AddRange("A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z".Split(','));
-
-                //If have wallpaper
-                //Number of wallpaper same setting
-                int totalPicture = int.Parse(Bing4FreeSettings.settings.MaxItem);
-                // Shows at most MaxItem pictures. With MaxItem "25" and 12 jpg files, 12 are
-                // loaded; with 40 files, 25 are loaded.
-                totalPicture = (totalPicture < listFileName.Length) ? totalPicture : listFileName.Length;
-
-                StatusLabel.Text = "Loading " + totalPicture + " of " + listFileName.Length + " wallpaper(s) ...";
-
-                //Initialize ImageList collection
-                this.WallpaperImageListCollection = new List<WallpaperImageList>();
-
-                //Asign image to imagelist
-                this.WallpaperThumbnailImageList = new ImageList();
-                // Each picture is scaled to an 80 by 43 thumbnail when it is added to the list.
-                this.WallpaperThumbnailImageList.ImageSize = new Size(80, 43);
-                this.WallpaperThumbnailImageList.ColorDepth = ColorDepth.Depth16Bit;
-
-                //Order by LastWriteTime - newest to latest
-                Array.Sort(listFileName, new FileComparer(FileComparer.CompareBy.LastWriteTime));
-                // The sort is oldest first, so reversing it puts the newest file at index 0. The
-                // rotation and the "latest" count both rely on this order.
-                Array.Reverse(listFileName);
-
-                for (int i = 0; i < totalPicture; i++)
+                //If folder is not exist, create folder
+                if (folderName.Exists == false)
                 {
-                    folderName = new DirectoryInfo(listFileName[i]);
-                    FileInfo selectedFile = new FileInfo(folderName.FullName);
-                    string errorinfo = string.Empty;
-
-                    if (selectedFile.Exists == true)
-                    {
-                        //Get image
-                        using (FileStream stream = new FileStream(folderName.FullName, FileMode.Open, FileAccess.Read))
-                        {
-                            try
-                            {
-                                this.WallpaperThumbnailImageList.Images.Add(Image.FromStream(stream));
-                            }
-                            catch (Exception e)
-                            {
-                                // A file that cannot be decoded as an image is skipped for the
-                                // thumbnail list, but its entry is still added to the collection
-                                // below.
-                                errorinfo = e.Message;
-                            }
-                        }
-
-                        //Get ListView Item name
-                        //Insert a space before each capital letter
-                        string wallpaperName = string.Empty;
-                        // Uses the text before the first dot. "MountainLake.jpg" becomes
-                        // "MountainLake", and the loop below turns it into "Mountain Lake". A
-                        // capital in the first position gets no leading space.
-                        string name = folderName.Name.Split('.')[0];
-                        for (int j = 0; j < name.Length; j++)
-                        {
-                            wallpaperName += ListIndex.Contains(name[j].ToString()) ? ((j > 0 ? " " + name[j] : name[j].ToString())) : name[j].ToString();
-                        }
-
-                        //Get tooltip
-                        string tooltip = selectedFile.Name + Environment.NewLine +
-                            selectedFile.LastWriteTime.ToString("yyyy-MM-dd") + Environment.NewLine +
-                            (selectedFile.Length / 1024).ToString() + " KB";
-
-                        //Add to collections
-                        this.WallpaperImageListCollection.Add(new WallpaperImageList
-                        {
-                            Name = wallpaperName,
-                            Path = folderName.FullName,
-                            Tooltip = tooltip
-                        });
-                    }
+                    folderName.Create();
                 }
 
-                this.WallpaperThumbnailListView.BeginInvoke(new bindThumbnailDelegate(this.bindThumbnail));
-            }
-            else
-            {
-                // Empty folder: the list is enabled with no items. After a 2 second wait, the
-                // download offer appears only if no download has started meanwhile.
-                WallpaperThumbnailListView.Enabled = true;
-
-                //2 seconds
-                Thread.Sleep(2000);
-                if (!this.isBeginDownload)
+                //List last 'wallpapers in folder
+                string[] listFileName = Directory.GetFiles(Bing4FreeSettings.settings.PicturesFolder, "*.jpg");
+                if (listFileName.Length > 0)
                 {
-                    // The message box must be shown on the UI thread, so it is marshalled with
-                    // BeginInvoke.
-                    this.BeginInvoke(new dialogUpdateNowDelegate(this.dialogUpdateNow));
+                    ArrayList ListIndex = new ArrayList();
+                    ListIndex.AddRange("A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z".Split(','));
+
+                    //If have wallpaper
+                    //Number of wallpaper same setting
+                    int totalPicture = int.Parse(Bing4FreeSettings.settings.MaxItem);
+                    // Shows at most MaxItem pictures. With MaxItem "25" and 12 jpg files, 12 are
+                    // loaded; with 40 files, 25 are loaded.
+                    totalPicture = (totalPicture < listFileName.Length) ? totalPicture : listFileName.Length;
+
+                    StatusLabel.Text = "Loading " + totalPicture + " of " + listFileName.Length + " wallpaper(s) ...";
+
+                    //Initialize ImageList collection
+                    this.WallpaperImageListCollection = new List<WallpaperImageList>();
+
+                    //Asign image to imagelist
+                    this.WallpaperThumbnailImageList = new ImageList();
+                    // Each picture is scaled to an 80 by 43 thumbnail when it is added to the list.
+                    this.WallpaperThumbnailImageList.ImageSize = new Size(80, 43);
+                    this.WallpaperThumbnailImageList.ColorDepth = ColorDepth.Depth16Bit;
+
+                    //Order by LastWriteTime - newest to latest
+                    Array.Sort(listFileName, new FileComparer(FileComparer.CompareBy.LastWriteTime));
+                    // The sort is oldest first, so reversing it puts the newest file at index 0. The
+                    // rotation and the "latest" count both rely on this order.
+                    Array.Reverse(listFileName);
+
+                    for (int i = 0; i < totalPicture; i++)
+                    {
+                        folderName = new DirectoryInfo(listFileName[i]);
+                        FileInfo selectedFile = new FileInfo(folderName.FullName);
+                        string errorinfo = string.Empty;
+
+                        if (selectedFile.Exists == true)
+                        {
+                            //Get image
+                            using (FileStream stream = new FileStream(folderName.FullName, FileMode.Open, FileAccess.Read))
+                            {
+                                try
+                                {
+                                    this.WallpaperThumbnailImageList.Images.Add(Image.FromStream(stream));
+                                }
+                                catch (Exception e)
+                                {
+                                    // A file that cannot be decoded as an image is skipped for the
+                                    // collection too, so that it stays in step with the thumbnails.
+                                    errorinfo = e.Message;
+                                    continue;
+                                }
+                            }
+
+                            //Get ListView Item name
+                            //Insert a space before each capital letter
+                            string wallpaperName = string.Empty;
+                            // Uses the text before the first dot. "MountainLake.jpg" becomes
+                            // "MountainLake", and the loop below turns it into "Mountain Lake". A
+                            // capital in the first position gets no leading space.
+                            string name = folderName.Name.Split('.')[0];
+                            for (int j = 0; j < name.Length; j++)
+                            {
+                                wallpaperName += ListIndex.Contains(name[j].ToString()) ? ((j > 0 ? " " + name[j] : name[j].ToString())) : name[j].ToString();
+                            }
+
+                            //Get tooltip
+                            string tooltip = selectedFile.Name + Environment.NewLine +
+                                selectedFile.LastWriteTime.ToString("yyyy-MM-dd") + Environment.NewLine +
+                                (selectedFile.Length / 1024).ToString() + " KB";
+
+                            //Add to collections
+                            this.WallpaperImageListCollection.Add(new WallpaperImageList
+                            {
+                                Name = wallpaperName,
+                                Path = folderName.FullName,
+                                Tooltip = tooltip
+                            });
+                        }
+                    }
+
+                    this.WallpaperThumbnailListView.Invoke(new bindThumbnailDelegate(this.bindThumbnail));
+                }
+                else
+                {
+                    // Empty folder: the list is enabled with no items and the switch rotation has
+                    // none either. After a 2 second wait, the download offer appears only if no
+                    // download has started meanwhile.
+                    this.WallpaperImageListCollection = new List<WallpaperImageList>();
+                    WallpaperThumbnailListView.Enabled = true;
+
+                    //2 seconds
+                    Thread.Sleep(2000);
+                    if (!this.isBeginDownload)
+                    {
+                        // The message box must be shown on the UI thread, so it is marshalled with
+                        // BeginInvoke.
+                        this.BeginInvoke(new dialogUpdateNowDelegate(this.dialogUpdateNow));
+                    }
                 }
             }
         }
@@ -397,11 +406,12 @@ namespace Bing4Free
 
         /// <summary>
         /// Runs on the UI thread. The item index i is used both as the image index and as the
-        /// position in WallpaperImageListCollection.
+        /// position in WallpaperImageListCollection. Items of an earlier load are replaced.
         /// </summary>
         private void bindThumbnail()
         {
             //Bind data
+            this.WallpaperThumbnailListView.Items.Clear();
             this.WallpaperThumbnailListView.LargeImageList = this.WallpaperThumbnailImageList;
             for (int i = 0; i < this.WallpaperThumbnailImageList.Images.Count; i++)
             {
@@ -472,8 +482,7 @@ namespace Bing4Free
 
                 //Refresh thumbnail
                 this.WallpaperThumbnailListView.Enabled = false;
-                // The old items are cleared before reloading from the new folder; otherwise the
-                // new items would be added after the old ones.
+                // The old items are cleared at once, so that none shows while the new folder loads.
                 this.WallpaperThumbnailListView.Items.Clear();
                 new Thread(this.LoadThumbnail).Start();
             }
@@ -706,8 +715,8 @@ namespace Bing4Free
             // the newest after the oldest.
             string path = string.Empty;
 
-            // The list is null until the first thumbnail load finds at least one file, and empty
-            // when the loaded folder had none; ticks do nothing in either case.
+            // The list is null until the first thumbnail load ends, and empty when the loaded
+            // folder had none; ticks do nothing in either case.
             if (this.WallpaperImageListCollection != null && this.WallpaperImageListCollection.Count > 0)
             {
                 // With nothing shown yet, start at the newest wallpaper.

@@ -12,6 +12,9 @@ namespace Bing4Free.Tests
             string folder = Bench.NewFolder("AlpineMeadow", "BayBridge", "CoralReef", "DesertDune", "EmeraldBay", "ForestPath",
                 "GlacierPeak", "HarborLights", "IslandSunset", "JungleRiver", "KelpForest", "MountainLake");
             File.WriteAllText(Path.Combine(folder, "Notes.txt"), "not a picture");
+            // The fifth newest cannot be decoded: it is left out, and the pictures after it keep their names.
+            File.WriteAllText(Path.Combine(folder, "HarborLights.jpg"), "not a picture");
+            File.SetLastWriteTime(Path.Combine(folder, "HarborLights.jpg"), System.DateTime.Now.AddMinutes(-5));
             Bing4FreeSettings saved = Bench.SaveSettings(folder);
             saved.MaxItem = "10";
             saved.UpdateInterval = "3600000";
@@ -23,16 +26,43 @@ namespace Bing4Free.Tests
             try
             {
                 string[] names = Bench.Names(form);
-                Assert.Equal(10, names.Length);
+                Assert.Equal(9, names.Length);
                 Assert.Equal("Mountain Lake", names[0]);
-                Assert.Equal("Coral Reef", names[9]);
-                Assert.StartsWith("MountainLake.jpg", form.WallpaperThumbnailListView.Items[0].ToolTipText);
+                Assert.Equal("Glacier Peak", names[4]);
+                Assert.Equal("Coral Reef", names[8]);
+                Assert.StartsWith("GlacierPeak.jpg", form.WallpaperThumbnailListView.Items[4].ToolTipText);
                 Assert.Equal(5, Bench.Part<ComboBox>(form, "UpdateIntervalComboBox").SelectedIndex);
                 Assert.Equal(0, Bench.Part<ComboBox>(form, "LatestImageComboBox").SelectedIndex);
                 Assert.Equal(2, Bench.Part<ComboBox>(form, "DesktopBackgroundStyleComboBox").SelectedIndex);
                 Assert.Equal(3600000, Bench.Part<Timer>(form, "UpdateTimer").Interval);
                 Assert.True(Bench.Part<Timer>(form, "SwitchTimer").Enabled);
                 Assert.Equal(60000, Bench.Part<Timer>(form, "SwitchTimer").Interval);
+            }
+            finally
+            {
+                Bench.Close(form);
+            }
+        }
+
+        [Fact]
+        public void ChangingTheCountWhileThePicturesLoadShowsTheNewCountOnce()
+        {
+            Bench.SaveSettings(Bench.NewFolder("AlpineMeadow", "BayBridge", "CoralReef", "DesertDune", "EmeraldBay", "ForestPath",
+                "GlacierPeak", "HarborLights", "IslandSunset", "JungleRiver", "KelpForest", "MountainLake"));
+            MainForm form = new MainForm(new string[0]);
+            form.Show();
+            try
+            {
+                // The first load, of up to 25, has only just started.
+                Bench.Part<ComboBox>(form, "LatestImageComboBox").SelectedIndex = 0;
+                Bench.WaitFor(() => form.WallpaperThumbnailListView.Enabled && form.WallpaperThumbnailListView.Items.Count == 10);
+                System.Threading.Thread.Sleep(500);
+                Application.DoEvents();
+                string[] names = Bench.Names(form);
+                Assert.Equal(10, names.Length);
+                Assert.Equal("Mountain Lake", names[0]);
+                Assert.Equal("Coral Reef", names[9]);
+                Assert.StartsWith("CoralReef.jpg", form.WallpaperThumbnailListView.Items[9].ToolTipText);
             }
             finally
             {
@@ -82,7 +112,7 @@ namespace Bing4Free.Tests
         }
 
         [Fact]
-        public void ClosingIsRefusedWhileADownloadRuns()
+        public void ClosingIsRefusedWhileADownloadRunsOrWhenAnsweredNo()
         {
             Bench.SaveSettings(Bench.NewFolder("MountainLake"));
             MainForm form = Bench.Start();
@@ -93,6 +123,27 @@ namespace Bing4Free.Tests
                 Application.DoEvents();
                 Assert.False(form.IsDisposed);
                 Assert.True(form.Visible);
+
+                // Answered No, the exit question keeps the form and its tray icon.
+                form.IsBeginDownload = false;
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != form)
+                        {
+                            answer.Stop();
+                            open.DialogResult = DialogResult.No;
+                            break;
+                        }
+                    }
+                };
+                answer.Start();
+                form.Close();
+                Application.DoEvents();
+                Assert.False(form.IsDisposed);
+                Assert.NotNull(form.NotifyIcon.Icon);
             }
             finally
             {
