@@ -161,7 +161,7 @@ namespace Bing4Free
             this.LatestImageComboBox.DataSource = latestImageItems;
             this.LatestImageComboBox.DisplayMember = "Text";
             this.LatestImageComboBox.ValueMember = "Value";
-            this.LatestImageComboBox.SelectedIndex = this.GetSelectedMaxIemIndex(Bing4FreeSettings.settings.MaxItem);
+            this.LatestImageComboBox.SelectedIndex = this.GetSelectedMaxItemIndex(Bing4FreeSettings.settings.MaxItem);
             this.LatestImageComboBox.SelectedIndexChanged += this.LatestImageComboBox_SelectedIndexChanged;
 
             // UpdateNowLinkLabel
@@ -603,7 +603,7 @@ namespace Bing4Free
             return index;
         }
 
-        private int GetSelectedMaxIemIndex(string selectedValue)
+        private int GetSelectedMaxItemIndex(string selectedValue)
         {
             // Unknown values select index 1, which is 25 pictures.
             int index = 1;
