@@ -288,8 +288,8 @@ namespace Bing4Free
                 string[] listFileName = Directory.GetFiles(Bing4FreeSettings.settings.PicturesFolder, "*.jpg");
                 if (listFileName.Length > 0)
                 {
-                    ArrayList ListIndex = new ArrayList();
-                    ListIndex.AddRange("A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z".Split(','));
+                    ArrayList capitalLetters = new ArrayList();
+                    capitalLetters.AddRange("A,B,C,D,E,F,G,H,I,J,K,L,M,N,O,P,Q,R,S,T,U,V,W,X,Y,Z".Split(','));
 
                     //If have wallpaper
                     //Number of wallpaper same setting
@@ -348,7 +348,7 @@ namespace Bing4Free
                             string name = folderName.Name.Split('.')[0];
                             for (int j = 0; j < name.Length; j++)
                             {
-                                wallpaperName += ListIndex.Contains(name[j].ToString()) ? ((j > 0 ? " " + name[j] : name[j].ToString())) : name[j].ToString();
+                                wallpaperName += capitalLetters.Contains(name[j].ToString()) ? (j > 0 ? " " + name[j] : name[j].ToString()) : name[j].ToString();
                             }
 
                             //Get tooltip
