@@ -319,7 +319,6 @@ namespace Bing4Free
                     {
                         folderName = new DirectoryInfo(listFileName[i]);
                         FileInfo selectedFile = new FileInfo(folderName.FullName);
-                        string errorinfo = string.Empty;
 
                         if (selectedFile.Exists == true)
                         {
@@ -330,11 +329,10 @@ namespace Bing4Free
                                 {
                                     this.WallpaperThumbnailImageList.Images.Add(Image.FromStream(stream));
                                 }
-                                catch (Exception e)
+                                catch (Exception)
                                 {
                                     // A file that cannot be decoded as an image is skipped for the
                                     // collection too, so that it stays in step with the thumbnails.
-                                    errorinfo = e.Message;
                                     continue;
                                 }
                             }
@@ -699,9 +697,8 @@ namespace Bing4Free
                 {
                     this.downloadWallpaper();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string error = ex.Message;
                 }
             }
 
