@@ -854,7 +854,7 @@ namespace Bing4Free
                 Name, LastWriteTime, CreationTime, LastAccessTime, FileSize
             }
 
-            private int _CompareBy = (int)CompareBy.Name;
+            private CompareBy _CompareBy = CompareBy.Name;
 
             public FileComparer()
                 : base()
@@ -865,7 +865,7 @@ namespace Bing4Free
             public FileComparer(CompareBy compareBy)
                 : base()
             {
-                this._CompareBy = (int)compareBy;
+                this._CompareBy = compareBy;
             }
 
             int IComparer.Compare(object x, object y)
@@ -875,22 +875,22 @@ namespace Bing4Free
                 FileInfo file2 = new FileInfo(y.ToString());
                 switch (this._CompareBy)
                 {
-                    case (int)CompareBy.LastWriteTime:
+                    case CompareBy.LastWriteTime:
                         result = DateTime.Compare(file1.LastWriteTime, file2.LastWriteTime);
                         break;
-                    case (int)CompareBy.CreationTime:
+                    case CompareBy.CreationTime:
                         result = DateTime.Compare(file1.CreationTime, file2.CreationTime);
                         break;
-                    case (int)CompareBy.LastAccessTime:
+                    case CompareBy.LastAccessTime:
                         result = DateTime.Compare(file1.LastAccessTime, file2.LastAccessTime);
                         break;
-                    case (int)CompareBy.FileSize:
+                    case CompareBy.FileSize:
                         // Gives the sign of the size difference as an int. For example, 2048 and
                         // 1024 bytes give 1024, which is positive, so the first file sorts after
                         // the second.
                         result = Convert.ToInt32(file1.Length - file2.Length);
                         break;
-                    case (int)CompareBy.Name:
+                    case CompareBy.Name:
                     default:
                         result = new CaseInsensitiveComparer().Compare(file1.Name, file2.Name);
                         break;
